@@ -229,7 +229,7 @@ namespace Generador.vista
             {
                 // Any exception while reading the path counts as a missing directory and disables
                 // Aceptar.
-                if (!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(txtSalida.Text))))
+                if (!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(txtSalida.Text)))
                 {
                     this.errorProvider1.SetError(this.txtSalida, "No existe el directorio de salida indicado");
                     btnAceptar.Enabled = false;
