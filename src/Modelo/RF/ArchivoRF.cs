@@ -32,7 +32,7 @@ namespace Generador.Modelo.RF
             // An empty output path skips the directory check and goes on to the write attempt.
             if (!Parametro.getArchivoDeSalida().Trim().Equals("") && !Directory.Exists(Path.GetDirectoryName(Parametro.getArchivoDeSalida())))
             {
-                MessageBox.Show("EL directorio indicado en los parámetros no existe", "error");
+                throw new ExcepcionDeEscritura("EL directorio indicado en los parámetros no existe");
             }
             else
             {
