@@ -90,6 +90,8 @@ namespace Generador.Tests
             frmGenerador principal = Iniciar();
             foreach (string[] datos in new[] {
                 new[] { "ejemplo", "1", "7", "7" },
+                new[] { "", "56", "5005", "1" },
+                new[] { "Agua-Sur", "60", "6006", "1" },
                 new[] { "Otro", "1", "01001", "01" },
                 new[] { "Otro", "1", "7", "x" } })
             {
