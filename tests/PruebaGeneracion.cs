@@ -82,6 +82,11 @@ namespace Generador.Tests
             Generar(principal);
             Assert.StartsWith("FHRF0012345" + Hoy + "002", File.ReadAllLines(Archivo("002"))[0]);
             Assert.Equal("0000002", Parametro.getSecuenciaGeneral());
+
+            // De nuevo a la salida 001, que quedó de solo lectura: se reescribe.
+            Parametro.setArchivoDeSalida(Archivo("001"));
+            Generar(principal);
+            Assert.StartsWith("FHRF0012345" + Hoy + "003", File.ReadAllLines(Archivo("001"))[0]);
         }
 
         [Fact]

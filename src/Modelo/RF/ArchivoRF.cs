@@ -38,6 +38,9 @@ namespace Generador.Modelo.RF
             {
                 try //Intenta escribir el archivo
                 {
+                    // A file left read-only by an earlier run to the same path is overwritten.
+                    if (File.Exists(Parametro.getArchivoDeSalida()))
+                        new FileInfo(Parametro.getArchivoDeSalida()).IsReadOnly = false;
                     StreamWriter archivo = new StreamWriter(Parametro.getArchivoDeSalida(), false, System.Text.Encoding.Default);
                     // The header string ends in "\n", which is dropped here so that WriteLine
                     // supplies the line break instead.
