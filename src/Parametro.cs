@@ -68,9 +68,11 @@ namespace Generador
             string xy;
             string dni;
             string strDigito;
-            // Without a dash LastIndexOf returns -1 and the Substring calls below throw. That is
-            // not the FormatException the try block catches, because those calls sit outside it.
+            // With fewer than two dashes IndexOf and LastIndexOf agree and the number is refused,
+            // because the Substring calls below would throw outside the try block.
             int guion1 = cuit.LastIndexOf("-");
+            if (cuit.IndexOf("-") == guion1)
+                return false;
 
             // Dependiendo del xy es la cantidad de numeros del dni
             xy = cuit.Substring(0, 2);
@@ -105,7 +107,7 @@ namespace Generador
             }
 
             // Only these prefixes are accepted. The 10-case in calcular only ever produces 23 or
-            // 33, which are on the list.
+            // 33, which are on the list, or leaves digitoStc at 10, which no typed digit matches.
             if (xyStc != 20 && xyStc != 23 && xyStc != 24 && xyStc != 27 && xyStc != 30 && xyStc != 33 && xyStc != 34)
                 return false;
 
@@ -157,11 +159,12 @@ namespace Generador
             }
 
             // The remainder is 0..10, so this value is 1..11. A result of 11 becomes digit 0, and
-            // 10 has no single digit and takes the prefix branch below.
+            // 10 has no single digit and takes the prefix branch below, unless the prefix is
+            // already 33: then digitoStc is left at 10 and the number does not validate.
             multiplicador = (int)(11 - resultado % 11);
 
             // CASO 1: el xy daba 10
-            if (multiplicador == 10)
+            if (multiplicador == 10 && xyStc != 33)
             {
                 // A result of 10 changes the prefix itself, to 23 for 20, 24 and 27 or to 33 for
                 // anything else, and recomputes the digit. The changed xyStc stays behind after

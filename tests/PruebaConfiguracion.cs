@@ -90,6 +90,11 @@ namespace Generador.Tests
             // Con 20 el dígito da 10: el prefijo pasa a 23 y el dígito se calcula con él.
             Assert.False(Parametro.validarCUIT("20-12345676-9"));
             Assert.True(Parametro.validarCUIT("23-12345676-9"));
+            // Con 33 el dígito también da 10: no hay dígito válido.
+            Assert.False(Parametro.validarCUIT("33-12345673-9"));
+            // Sin los dos guiones.
+            Assert.False(Parametro.validarCUIT("20123456786"));
+            Assert.False(Parametro.validarCUIT("20-123456786"));
         }
     }
 }
