@@ -36,22 +36,30 @@ namespace Generador
             string convenioActual = getConvenioActual();
             string[] convenios = getConvenios();
 
-            for (int i = 0; i < convenios.Length; i++)
+            try
             {
-                // Blank entries are skipped. A blank placeholder is left in the list when the last
-                // agreement is deleted, and it has no settings file.
-                if (!convenios[i].Trim().Equals(""))
+                for (int i = 0; i < convenios.Length; i++)
                 {
-                    setConvenioActual(convenios[i]);
-
-                    // Convenio and ModeloFactura must hold numbers. Otherwise long.Parse throws,
-                    // and the loop exits with another agreement still set as current.
-                    if (long.Parse(getNroConvenio()) == long.Parse(convenio) && long.Parse(getModeloFactura()) == long.Parse(modelo))
+                    // Blank entries are skipped. A blank placeholder is left in the list when the last
+                    // agreement is deleted, and it has no settings file.
+                    if (!convenios[i].Trim().Equals(""))
                     {
-                        setConvenioActual(convenioActual);
-                        return true;
+                        setConvenioActual(convenios[i]);
+
+                        // Convenio and ModeloFactura must hold numbers. Otherwise long.Parse throws,
+                        // and the catch below puts the previous agreement back before rethrowing.
+                        if (long.Parse(getNroConvenio()) == long.Parse(convenio) && long.Parse(getModeloFactura()) == long.Parse(modelo))
+                        {
+                            setConvenioActual(convenioActual);
+                            return true;
+                        }
                     }
                 }
+            }
+            catch (Exception)
+            {
+                setConvenioActual(convenioActual);
+                throw;
             }
 
             setConvenioActual(convenioActual);

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -103,6 +104,15 @@ namespace Generador.Tests
             Assert.Equal("Ejemplo", Parametro.getConvenioActual());
             Assert.Equal(new[] { "convenios.xml", "ebcdic.properties", "Ejemplo.xml" },
                 Directory.GetFiles(Path.Combine(Dir, "cfg")).Select(Path.GetFileName).OrderBy(n => n.ToLower()));
+
+            // Un convenio guardado con número no numérico hace fallar la comparación, que deja
+            // actual al que lo era.
+            Agregar(principal, "Agua", "777", "2002", "3");
+            Parametro.setConvenioActual("Ejemplo");
+            Parametro.setNroConvenio("abc");
+            Parametro.setConvenioActual("Agua");
+            Assert.Throws<FormatException>(() => Agregar(principal, "Luz", "55", "3003", "1"));
+            Assert.Equal("Agua", Parametro.getConvenioActual());
         }
 
         [Fact]
