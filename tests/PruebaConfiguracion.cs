@@ -76,7 +76,16 @@ namespace Generador.Tests
                 Assert.True(aceptar.Enabled);
                 Assert.Equal("", marcas.GetError(salida));
 
-                Control<TextBox>(parametros, "txtSecDiaria").Text = "abc";
+                TextBox secuencia = Control<TextBox>(parametros, "txtSecDiaria");
+                secuencia.Text = "abc";
+                Assert.False(aceptar.Enabled);
+                // Cada marca deja Aceptar deshabilitado aunque se corrija el otro campo.
+                salida.Text = Generados + "/Otro.txt";
+                Assert.False(aceptar.Enabled);
+                secuencia.Text = "008";
+                Assert.True(aceptar.Enabled);
+                salida.Text = Dir + "/NoExiste/RF.txt";
+                secuencia.Text = "009";
                 Assert.False(aceptar.Enabled);
             });
         }

@@ -236,8 +236,9 @@ namespace Generador.vista
                 }
                 else
                 {
+                    // Aceptar stays disabled while the sequence is marked as non-numeric.
                     this.errorProvider1.SetError(this.txtSalida, "");
-                    btnAceptar.Enabled = true;
+                    btnAceptar.Enabled = this.errorProvider1.GetError(this.txtSecDiaria).Equals("");
 
                 }
             }
@@ -255,7 +256,8 @@ namespace Generador.vista
 
 
         /// <summary>
-        /// A non-numeric sequence disables Aceptar, since saving would parse it as a number.
+        /// A non-numeric sequence disables Aceptar, since saving would parse it as a number. A
+        /// numeric one enables it only while the output path has no error mark.
         /// </summary>
         private void txtSecDiaria_TextChanged(object sender, System.EventArgs e)
         {
@@ -268,7 +270,7 @@ namespace Generador.vista
             else
             {
                 this.errorProvider1.SetError(this.txtSecDiaria, "");
-                btnAceptar.Enabled = true;
+                btnAceptar.Enabled = this.errorProvider1.GetError(this.txtSalida).Equals("");
 
             }
         }
