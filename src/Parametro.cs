@@ -1255,6 +1255,7 @@ namespace Generador
                     prop[data[0].Trim()] = data[1].Trim();
                 }
             }
+            reader.Close();
         }
 
         private static Hashtable prop;
@@ -1294,6 +1295,7 @@ namespace Generador
             ulong checksum = 0;
             ulong auxCheck = 0;
             ulong claveChecksum;
+            FileStream fs = null;
 
             try
             {
@@ -1301,7 +1303,7 @@ namespace Generador
                 // touching the file.
                 claveChecksum = ulong.Parse(Parametro.getClaveCheckSum());
 
-                FileStream fs = new FileStream(ruta, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+                fs = new FileStream(ruta, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
                 StreamReader lectura = new StreamReader(fs);
                 // The reader and the writer share one stream. The reader consumes the whole file
                 // first, and only then does the writer seek and overwrite.
@@ -1359,6 +1361,9 @@ namespace Generador
             }
             catch (Exception)
             {
+                // The stream is closed so that a failure does not leave the file locked.
+                if (fs != null)
+                    fs.Close();
                 throw new Exception("Error al generar checksum");
             }
         }

@@ -273,6 +273,7 @@ namespace Generador.vista
                 Parametro.setArchivoDeEntrada(openFileDialog.FileName);
                 actualizarDatos();
             }
+            openFileDialog.Dispose();
         }
 
         /// <summary>

@@ -295,6 +295,7 @@ namespace Generador.vista
             {
                 txtSalida.Text = openFileDialog.FileName;
             }
+            openFileDialog.Dispose();
         }
 	}
 }
