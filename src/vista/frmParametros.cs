@@ -171,8 +171,8 @@ namespace Generador.vista
                     txtSalida.Text = Parametro.getArchivoDeSalida();
                     try
                     {
-                        int secuditaria = Int32.Parse(Parametro.getSecuenciaDiaria()) + 1;
-                        txtSecDiaria.Text = secuditaria.ToString().PadLeft(3, '0');
+                        int secDiaria = Int32.Parse(Parametro.getSecuenciaDiaria()) + 1;
+                        txtSecDiaria.Text = secDiaria.ToString().PadLeft(3, '0');
                     }
                     catch (Exception)
                     {
