@@ -955,12 +955,12 @@ namespace Generador
             xmlDoc.Save(Generador.vista.frmGenerador.getDirectorioInstalacion() + "\\cfg\\convenios.xml");
         }
 
-        public static void setImporteTotal(string canal)
+        public static void setImporteTotal(string importe)
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(Generador.vista.frmGenerador.getDirectorioInstalacion() + "\\cfg\\" + getConvenioActual() + ".xml");
 
-            xmlDoc.GetElementsByTagName("ImporteTotal")[0].InnerText = canal;
+            xmlDoc.GetElementsByTagName("ImporteTotal")[0].InnerText = importe;
 
             xmlDoc.Save(Generador.vista.frmGenerador.getDirectorioInstalacion() + "\\cfg\\" + getConvenioActual() + ".xml");
         }
@@ -975,12 +975,12 @@ namespace Generador
             xmlDoc.Save(Generador.vista.frmGenerador.getDirectorioInstalacion() + "\\cfg\\" + getConvenioActual() + ".xml");
         }
 
-        public static void setCantidadComprobantes(string canal)
+        public static void setCantidadComprobantes(string cantidad)
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(Generador.vista.frmGenerador.getDirectorioInstalacion() + "\\cfg\\" + getConvenioActual() + ".xml");
 
-            xmlDoc.GetElementsByTagName("CantidadComprobantes")[0].InnerText = canal;
+            xmlDoc.GetElementsByTagName("CantidadComprobantes")[0].InnerText = cantidad;
 
             xmlDoc.Save(Generador.vista.frmGenerador.getDirectorioInstalacion() + "\\cfg\\" + getConvenioActual() + ".xml");
         }
