@@ -78,18 +78,18 @@ namespace Generador
             string strDigito;
             // With fewer than two dashes IndexOf and LastIndexOf agree and the number is refused,
             // because the Substring calls below would throw outside the try block.
-            int guion1 = cuit.LastIndexOf("-");
-            if (cuit.IndexOf("-") == guion1)
+            int guion2 = cuit.LastIndexOf("-");
+            if (cuit.IndexOf("-") == guion2)
                 return false;
 
             // Dependiendo del xy es la cantidad de numeros del dni
             xy = cuit.Substring(0, 2);
 
             // dni 
-            dni = cuit.Substring(cuit.IndexOf("-")+ 1, (guion1 - cuit.IndexOf("-")-1));
+            dni = cuit.Substring(cuit.IndexOf("-")+ 1, (guion2 - cuit.IndexOf("-")-1));
 
             // Digito
-            strDigito = cuit.Substring(guion1 + 1);
+            strDigito = cuit.Substring(guion2 + 1);
 
             if (xy.Length != 2 || dni.Length > 8)
                 return false;
